@@ -71,7 +71,7 @@ public class LogoPanel : MonoBehaviour
     //--------------------------------------
     void Update()
     {
-        if (gameManager.GetState().Equals(GameEnum.E_GAME_STATE.E_LOGO))
+        if (gameManager.GetState().Equals(GameEnum.E_GAME_STATE.E_LOGO_SHOW))
         {
             //logo fadein
             if (!is_end_fadein)

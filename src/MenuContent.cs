@@ -124,8 +124,8 @@ public class MenuContent : MonoBehaviour
             if (menu_content_type == GameEnum.E_MENU_CONTENT_TYPE.E_VIEW_AD)
             {
                 // An ad can be watched only when a rewarded ad is ready and the produce type is
-                // E_NONE.
-                if (adcolonyManager_src.IsRewardAd() == true && gamedataManager.GetProduceType() == GameEnum.E_OBSTACLE.E_NONE)
+                // E_NORMAL_PRODUCE.
+                if (adcolonyManager_src.IsRewardAd() == true && gamedataManager.GetProduceType() == GameEnum.E_PRODUCE_TYPE.E_NORMAL_PRODUCE)
                 {
                     // Sets enabled, not interactable. The button component is switched off, and
                     // the text shows which state it is in.
@@ -140,7 +140,7 @@ public class MenuContent : MonoBehaviour
             }
             else if (menu_content_type == GameEnum.E_MENU_CONTENT_TYPE.E_APP_SHARE_MESSAGE)
             {
-                if (gamedataManager.IsEnableAppShare() == true && gamedataManager.GetProduceType() == GameEnum.E_OBSTACLE.E_NONE)
+                if (gamedataManager.IsEnableAppShare() == true && gamedataManager.GetProduceType() == GameEnum.E_PRODUCE_TYPE.E_NORMAL_PRODUCE)
                 {
                     buy_button.enabled = true;
                     buy_button_text.text = GameDefine.StringDefine.APP_SHARE1;
@@ -155,7 +155,7 @@ public class MenuContent : MonoBehaviour
             {
                 // A blue potion adds a cannon, so it is offered only while the cannon count is
                 // below MAX_BUY_CANNON and at least one potion is left.
-                if (gamedataManager.GetBluePotionCount() > 0 && gamedataManager.GetProduceType() == GameEnum.E_OBSTACLE.E_NONE && gamedataManager.GetBuyCannon() < GameDefine.MoneyLandDefine.MAX_BUY_CANNON)
+                if (gamedataManager.GetBluePotionCount() > 0 && gamedataManager.GetProduceType() == GameEnum.E_PRODUCE_TYPE.E_NORMAL_PRODUCE && gamedataManager.GetBuyCannon() < GameDefine.MoneyLandDefine.MAX_BUY_CANNON)
                 {
                     buy_button.enabled = true;
                     buy_button_text.text = GameDefine.StringDefine.USE;
@@ -171,7 +171,7 @@ public class MenuContent : MonoBehaviour
             }
             else if (menu_content_type == GameEnum.E_MENU_CONTENT_TYPE.E_USE_RED_POTION)
             {
-                if (gamedataManager.GetRedPotionCount() > 0 && gamedataManager.GetProduceType() == GameEnum.E_OBSTACLE.E_NONE)
+                if (gamedataManager.GetRedPotionCount() > 0 && gamedataManager.GetProduceType() == GameEnum.E_PRODUCE_TYPE.E_NORMAL_PRODUCE)
                 {
                     buy_button.enabled = true;
                     buy_button_text.text = GameDefine.StringDefine.USE;

@@ -11,7 +11,7 @@ namespace GameEnum
 
 	public enum E_COMMODITIES_STATE
 	{
-		E_NONE = 0,
+		E_HIDE = 0,
 		E_READY_FALL_GROUND,	// 생산품 낙하예측선 출력
 		E_FALLING_GROUND,		// 생산품 낙하중
 		E_FALL_GROUND,			// 생산품 지면에 낙하한 시점.
