@@ -87,7 +87,7 @@ namespace GameDefine
 		public const int   ALLOC_COUNT                      = 10;       // 한 번에 복제하는 상품 수
 		public const int   MAX_SIBLINGINDEX                 = 1000;
 		public const float CHANGE_TIP_PERIOD                = 5.0f;     // 팁 변경 주기
-		public const float COMMODITIES_SPEED                = 800.0f;   // 상품이 날아가는 속도
+		public const float COMMODITIES_SPEED                = 1500.0f;  // 상품이 날아가는 속도
 		public const float CANNON_FIRE_TIME                 = 0.2f;     // 대포 발사 표시 시간
 	}
 
