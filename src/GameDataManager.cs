@@ -724,12 +724,10 @@ public class GameDataManager : Singleton<GameDataManager>
 	{
 		if(buy_cannon < GameDefine.MoneyLandDefine.MAX_BUY_CANNON)
 		{
-			// The count rises before the price is read, so the charge uses the new count. For
-			// example, the first cannon costs 50 × CANNON_PRICE, not 1 ×. The purchase also goes
-			// through even when gain_amount is less than the price, because the decrease floors at
-			// 0.
-			buy_cannon++;
+			// The price shown (GetCannonPrice) is charged before the count rises. As in the shop,
+			// the decrease floors at 0.
             DecreaseGainAmount(GetCannonPrice());
+			buy_cannon++;
 		}
 	}
 	

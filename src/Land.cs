@@ -221,7 +221,7 @@ public class Land : MonoBehaviour
         if (is_produce)
         {
             // 구입된 대포 중 뒤쪽부터 발사
-            for (int i = MoneyLandDefine.MAX_BUY_CANNON - 1; i > 0; i--)
+            for (int i = MoneyLandDefine.MAX_BUY_CANNON - 1; i >= 0; i--)
             {
                 if (list_cannon_src[i].IsBuy())
                 {

@@ -33,12 +33,15 @@ where T : MonoSingleton<T>
     void Awake()
     {
         DontDestroyOnLoad( gameObject );
-        // DontDestroyOnLoad runs for every copy, but only the first copy registers itself and runs
-        // _Awake.
+        // Only the first copy registers itself and runs _Awake; a later copy is destroyed.
         if( null == instance )
         {
             instance = this as T;
             instance._Awake();
+        }
+        else if( instance != this )
+        {
+            DestroyObject( gameObject );
         }
     }
 

@@ -193,6 +193,11 @@ public class PotionAndMenuTests : GameTest
         Player.Wait(MoneyLandDefine.ADD_CANNON_PERIOD);
         Assert.Null(GameObject.Find("Cannon2"));
         Assert.True(IsOn("UseBluePotion/Buy"));
+
+        // with only the first cannon bought, that one fires
+        int bombs = Count("sound: SoundBomb");
+        Get<Land>("Land").ShowCannon(true);
+        Assert.Equal(bombs + 1, Count("sound: SoundBomb"));
     }
 
     [Fact]

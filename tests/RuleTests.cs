@@ -80,6 +80,13 @@ public class RuleTests : GameTest
         Data.IncreaseProduceLevel(E_COMMODITIES_TYPE.E_1_WON);
         Assert.Equal(1000000UL, Data.GetGainAmount());
         Assert.Equal(2UL, Data.GetProduceAmount());
+
+        // a cannon costs the price shown before the purchase
+        Data.SetCannon(1);
+        ulong price = Data.GetCannonPrice();
+        Data.IncreaseCannonCount();
+        Assert.Equal(1000000UL - price, Data.GetGainAmount());
+        Assert.Equal(2, Data.GetBuyCannon());
     }
 
     [Fact]
