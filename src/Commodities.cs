@@ -121,7 +121,7 @@ public class Commodities : MonoBehaviour
     }
 
     // 재료 상품: 모아줄 상품으로 날아간다.
-    public void SetComdine(Vector3 end_position, int combine_index, GameObject combine_commodities)
+    public void SetCombine(Vector3 end_position, int combine_index, GameObject combine_commodities)
     {
         state = E_COMMODITIES_STATE.E_COMBINE;
         this.end_position = end_position;

@@ -20,7 +20,7 @@ public class GameManager : Singleton<GameManager>
 	/// 
 	/// 핸드폰/태블릿/PC에서의 화면 가로 크기
 	///
-	private int screenlWidth;
+	private int screenWidth;
 
 	
 	/// 
@@ -80,7 +80,7 @@ public class GameManager : Singleton<GameManager>
 	///
 	public void SetScreenSize(int width, int height)
 	{
-		screenlWidth = width;
+		screenWidth = width;
 		screenHeight = height;
 	}
 
@@ -89,7 +89,7 @@ public class GameManager : Singleton<GameManager>
 	///
 	public int GetScreenWidth()
 	{
-		return screenlWidth;
+		return screenWidth;
 	}
 	
 	/// 

@@ -93,13 +93,13 @@ public class Land : MonoBehaviour
         list_commodities.Sort(CommoditiesCompare);
 
         // 정렬된 순서대로 sibling index를 MAX_SIBLINGINDEX부터 차례로 설정하기
-        int current_sibiling_index = MoneyLandDefine.MAX_SIBLINGINDEX;
+        int current_sibling_index = MoneyLandDefine.MAX_SIBLINGINDEX;
         for (int i = 0; i < list_commodities.Count; i++)
         {
             // Goods sorted by ascending Y get descending sibling indices. A good lower on the land
             // is drawn after, and so on top of, a good higher up. For example, with
             // MAX_SIBLINGINDEX 100, goods at Y -5, 0 and 3 get 100, 99 and 98.
-            list_commodities[i].transform.SetSiblingIndex(current_sibiling_index--);
+            list_commodities[i].transform.SetSiblingIndex(current_sibling_index--);
         }
     }
 
@@ -290,18 +290,18 @@ public class Land : MonoBehaviour
         // returns null.
         for (;;)
         {
-            List<GameObject> l = list_commodities_clone[(int)commodities_type];
-            List<Commodities> src_l = list_commodities_clone_src[(int)commodities_type];
+            List<GameObject> list_clone = list_commodities_clone[(int)commodities_type];
+            List<Commodities> list_clone_src = list_commodities_clone_src[(int)commodities_type];
 
-            for (int i = 0; i < l.Count; i++)
+            for (int i = 0; i < list_clone.Count; i++)
             {
-                if (src_l[i].GetState() == E_COMMODITIES_STATE.E_HIDE)
+                if (list_clone_src[i].GetState() == E_COMMODITIES_STATE.E_HIDE)
                 {
                     // The state leaves E_HIDE before the good is returned, so the next call cannot
                     // hand out the same object.
-                    src_l[i].SetState(E_COMMODITIES_STATE.E_READY_FALL_GROUND);
-                    l[i].SetActive(is_active);
-                    return l[i];
+                    list_clone_src[i].SetState(E_COMMODITIES_STATE.E_READY_FALL_GROUND);
+                    list_clone[i].SetActive(is_active);
+                    return list_clone[i];
                 }
             }
 
@@ -424,7 +424,7 @@ public class Land : MonoBehaviour
         // Merging always produces the next enum value. The number of goods consumed per merge
         // comes from that result type's info, not from the source type's.
         int new_commodities_type = (int)commodities_type + 1;
-        byte combile_cnt = gamedataManager.GetCommoditiesInfo((E_COMMODITIES_TYPE)new_commodities_type).demand_combine_count;
+        byte combine_cnt = gamedataManager.GetCommoditiesInfo((E_COMMODITIES_TYPE)new_commodities_type).demand_combine_count;
 
         for (byte i = 0; i < loop_count; i++)
         {
@@ -433,34 +433,34 @@ public class Land : MonoBehaviour
             // Merging stops early when the pool of the result type cannot supply another good.
             if (new_commodities == null) return;
 
-            Vector3 positon;
+            Vector3 position;
 
             // 대포가 하나 buy 이면
             if (gamedataManager.GetBuyCannon() == 1)
             {
                 // (땅을 좌우로 나눈뒤)
                 // 범위 : *시작 지점 - 땅의 왼쪽 중앙 * / *시작 지점 - 땅의 오른쪽 중앙*
-                positon = gamedataManager.GetRandomPositionL();
+                position = gamedataManager.GetRandomPositionL();
             }
             else
             {
                 // 범위 : *대포 시작지점 - 오른쪽 중앙* / *대포 시작지점 - 왼쪽 중앙*
                 if (gameManager.Next(0, 1) == 0)
                 {
-                    positon = gamedataManager.GetRandomPositionL();
+                    position = gamedataManager.GetRandomPositionL();
                 }
                 else
                 {
-                    positon = gamedataManager.GetRandomPositionR();
+                    position = gamedataManager.GetRandomPositionR();
                 }
             }
 
             // 모아줄 물건 
-            new_commodities.GetComponent<Commodities>().SetReadyCombine(positon);
+            new_commodities.GetComponent<Commodities>().SetReadyCombine(position);
 
             int combine_index = new_commodities.GetComponent<Commodities>().GetIndex();
 
-            SetCombineCommodities(commodities_type, positon, combile_cnt, combine_index, new_commodities);
+            SetCombineCommodities(commodities_type, position, combine_cnt, combine_index, new_commodities);
         }
     }
 
@@ -468,14 +468,14 @@ public class Land : MonoBehaviour
     {
         byte cnt = 0;
 
-        List<GameObject> l = list_commodities_clone[(int)commodities_type];
-        List<Commodities> src_l = list_commodities_clone_src[(int)commodities_type];
+        List<GameObject> list_clone = list_commodities_clone[(int)commodities_type];
+        List<Commodities> list_clone_src = list_commodities_clone_src[(int)commodities_type];
 
-        for (int i = 0; i < l.Count; i++)
+        for (int i = 0; i < list_clone.Count; i++)
         {
-            if (src_l[i].GetState() == E_COMMODITIES_STATE.E_FALL_GROUND)
+            if (list_clone_src[i].GetState() == E_COMMODITIES_STATE.E_FALL_GROUND)
             {
-                src_l[i].SetComdine(end_position, combine_index, combine_commodities);
+                list_clone_src[i].SetCombine(end_position, combine_index, combine_commodities);
 
                 cnt++;
                 // Only the first combine_cnt fallen goods of the source type are assigned to this
