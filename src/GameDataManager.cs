@@ -149,12 +149,12 @@ public class GameDataManager : Singleton<GameDataManager>
     /// 
     /// 생산 금액에 따른 생산물별 갯수 리스트
     ///
-    private GameStruct.CCommoditiesInfo[] array_produce_commodities = new GameStruct.CCommoditiesInfo[21];
+    private GameStruct.CCommoditiesInfo[] array_produce_commodities = new GameStruct.CCommoditiesInfo[(int)GameEnum.E_COMMODITIES_TYPE.E_MAX];
     
     /// 
     /// 생산 타입에 따른 상점들의 리스트
     ///
-    private GameStruct.CCommoditiesInfo[] array_commodities_info    = new GameStruct.CCommoditiesInfo[21];
+    private GameStruct.CCommoditiesInfo[] array_commodities_info    = new GameStruct.CCommoditiesInfo[(int)GameEnum.E_COMMODITIES_TYPE.E_MAX];
 
 
 	/// 
@@ -162,8 +162,8 @@ public class GameDataManager : Singleton<GameDataManager>
     /// GetProduceCommoditiesLength 길이 만큼을 생성하여 초기화하는 역할을 한다.
 	public GameDataManager()
 	{
-        // Both arrays hold 21 entries, and the loop casts each index to E_COMMODITIES_TYPE, so the
-        // enum's values 0..20 must line up with these slots. Only the produce array gets its type
+        // Both arrays hold one entry per kind (E_MAX), and the loop casts each index to
+        // E_COMMODITIES_TYPE, so each slot belongs to the kind of that value. Only the produce array gets its type
         // here. The shop array gets its types later in SetCommoditiesInfo.
         for(int index = 0; index < GetProduceCommoditiesLength(); index++)
         {
@@ -882,123 +882,123 @@ public class GameDataManager : Singleton<GameDataManager>
         // of the next smaller one in this order.
         if (GameDefine.CommoditiesGainAmount.E_BLACKHOLE <= amount)
         {
-            array_produce_commodities[20].produce_count = amount / GameDefine.CommoditiesGainAmount.E_BLACKHOLE;
+            array_produce_commodities[(int)GameEnum.E_COMMODITIES_TYPE.E_BLACKHOLE].produce_count = amount / GameDefine.CommoditiesGainAmount.E_BLACKHOLE;
             amount = amount % GameDefine.CommoditiesGainAmount.E_BLACKHOLE;
         }
 
         if (GameDefine.CommoditiesGainAmount.E_TOPAZ <= amount)
         {
-            array_produce_commodities[19].produce_count = amount / GameDefine.CommoditiesGainAmount.E_TOPAZ;
+            array_produce_commodities[(int)GameEnum.E_COMMODITIES_TYPE.E_TOPAZ].produce_count = amount / GameDefine.CommoditiesGainAmount.E_TOPAZ;
             amount = amount % GameDefine.CommoditiesGainAmount.E_TOPAZ;
         }
 
         if (GameDefine.CommoditiesGainAmount.E_SAPPHIRUS <= amount)
         {
-            array_produce_commodities[18].produce_count = amount / GameDefine.CommoditiesGainAmount.E_SAPPHIRUS;
+            array_produce_commodities[(int)GameEnum.E_COMMODITIES_TYPE.E_SAPPHIRUS].produce_count = amount / GameDefine.CommoditiesGainAmount.E_SAPPHIRUS;
             amount = amount % GameDefine.CommoditiesGainAmount.E_SAPPHIRUS;
         }
 
         if (GameDefine.CommoditiesGainAmount.E_RUBY <= amount)
         {
-            // Ruby's count goes to slot 13, while its neighbours go to 17 and 18. Its place in
-            // this order comes from the sequence of checks, not from the slot number.
-            array_produce_commodities[13].produce_count = amount / GameDefine.CommoditiesGainAmount.E_RUBY;
+            // E_RUBY stands before E_AMETHYST in the enum, but its value puts it between sapphire
+            // and emerald in this order.
+            array_produce_commodities[(int)GameEnum.E_COMMODITIES_TYPE.E_RUBY].produce_count = amount / GameDefine.CommoditiesGainAmount.E_RUBY;
             amount = amount % GameDefine.CommoditiesGainAmount.E_RUBY;
         }
 
         if (GameDefine.CommoditiesGainAmount.E_EMERALD <= amount)
         {
-            array_produce_commodities[17].produce_count = amount / GameDefine.CommoditiesGainAmount.E_EMERALD;
+            array_produce_commodities[(int)GameEnum.E_COMMODITIES_TYPE.E_EMERALD].produce_count = amount / GameDefine.CommoditiesGainAmount.E_EMERALD;
             amount = amount % GameDefine.CommoditiesGainAmount.E_EMERALD;
         }
 
         if (GameDefine.CommoditiesGainAmount.E_DIAMOND <= amount)
         {
-            array_produce_commodities[16].produce_count = amount / GameDefine.CommoditiesGainAmount.E_DIAMOND;
+            array_produce_commodities[(int)GameEnum.E_COMMODITIES_TYPE.E_DIAMOND].produce_count = amount / GameDefine.CommoditiesGainAmount.E_DIAMOND;
             amount = amount % GameDefine.CommoditiesGainAmount.E_DIAMOND;
         }
 
         if (GameDefine.CommoditiesGainAmount.E_AQUAMARINE <= amount)
         {
-            array_produce_commodities[15].produce_count = amount / GameDefine.CommoditiesGainAmount.E_AQUAMARINE;
+            array_produce_commodities[(int)GameEnum.E_COMMODITIES_TYPE.E_AQUAMARINE].produce_count = amount / GameDefine.CommoditiesGainAmount.E_AQUAMARINE;
             amount = amount % GameDefine.CommoditiesGainAmount.E_AQUAMARINE;
         }
 
         if (GameDefine.CommoditiesGainAmount.E_AMETHYST <= amount)
         {
-            array_produce_commodities[14].produce_count = amount / GameDefine.CommoditiesGainAmount.E_AMETHYST;
+            array_produce_commodities[(int)GameEnum.E_COMMODITIES_TYPE.E_AMETHYST].produce_count = amount / GameDefine.CommoditiesGainAmount.E_AMETHYST;
             amount = amount % GameDefine.CommoditiesGainAmount.E_AMETHYST;
         }
 
         if (GameDefine.CommoditiesGainAmount.E_GOLD <= amount)
         {
-            array_produce_commodities[12].produce_count = amount / GameDefine.CommoditiesGainAmount.E_GOLD;
+            array_produce_commodities[(int)GameEnum.E_COMMODITIES_TYPE.E_GOLD].produce_count = amount / GameDefine.CommoditiesGainAmount.E_GOLD;
             amount = amount % GameDefine.CommoditiesGainAmount.E_GOLD;
         }
 
         if (GameDefine.CommoditiesGainAmount.E_SILVER <= amount)
         {
-            array_produce_commodities[11].produce_count = amount / GameDefine.CommoditiesGainAmount.E_SILVER;
+            array_produce_commodities[(int)GameEnum.E_COMMODITIES_TYPE.E_SILVER].produce_count = amount / GameDefine.CommoditiesGainAmount.E_SILVER;
             amount = amount % GameDefine.CommoditiesGainAmount.E_SILVER;
         }
 
         if (GameDefine.CommoditiesGainAmount.E_BRONZE <= amount)
         {
-            array_produce_commodities[10].produce_count = amount / GameDefine.CommoditiesGainAmount.E_BRONZE;
+            array_produce_commodities[(int)GameEnum.E_COMMODITIES_TYPE.E_BRONZE].produce_count = amount / GameDefine.CommoditiesGainAmount.E_BRONZE;
             amount = amount % GameDefine.CommoditiesGainAmount.E_BRONZE;
         }
 
         if (GameDefine.CommoditiesGainAmount.E_50000_WON <= amount)
         {
-            array_produce_commodities[9].produce_count = amount / GameDefine.CommoditiesGainAmount.E_50000_WON;
+            array_produce_commodities[(int)GameEnum.E_COMMODITIES_TYPE.E_50000_WON].produce_count = amount / GameDefine.CommoditiesGainAmount.E_50000_WON;
             amount = amount % GameDefine.CommoditiesGainAmount.E_50000_WON;
         }
 
         if (GameDefine.CommoditiesGainAmount.E_10000_WON <= amount)
         {
-            array_produce_commodities[8].produce_count = amount / GameDefine.CommoditiesGainAmount.E_10000_WON;
+            array_produce_commodities[(int)GameEnum.E_COMMODITIES_TYPE.E_10000_WON].produce_count = amount / GameDefine.CommoditiesGainAmount.E_10000_WON;
             amount = amount % GameDefine.CommoditiesGainAmount.E_10000_WON;
         }
 
         if (GameDefine.CommoditiesGainAmount.E_5000_WON <= amount)
         {
-            array_produce_commodities[7].produce_count = amount / GameDefine.CommoditiesGainAmount.E_5000_WON;
+            array_produce_commodities[(int)GameEnum.E_COMMODITIES_TYPE.E_5000_WON].produce_count = amount / GameDefine.CommoditiesGainAmount.E_5000_WON;
             amount = amount % GameDefine.CommoditiesGainAmount.E_5000_WON;
         }
 
         if (GameDefine.CommoditiesGainAmount.E_1000_WON <= amount)
         {
-            array_produce_commodities[6].produce_count = amount / GameDefine.CommoditiesGainAmount.E_1000_WON;
+            array_produce_commodities[(int)GameEnum.E_COMMODITIES_TYPE.E_1000_WON].produce_count = amount / GameDefine.CommoditiesGainAmount.E_1000_WON;
             amount = amount % GameDefine.CommoditiesGainAmount.E_1000_WON;
         }
 
         if (GameDefine.CommoditiesGainAmount.E_500_WON <= amount)
         {
-            array_produce_commodities[5].produce_count = amount / GameDefine.CommoditiesGainAmount.E_500_WON;
+            array_produce_commodities[(int)GameEnum.E_COMMODITIES_TYPE.E_500_WON].produce_count = amount / GameDefine.CommoditiesGainAmount.E_500_WON;
             amount = amount % GameDefine.CommoditiesGainAmount.E_500_WON;
         }
 
         if (GameDefine.CommoditiesGainAmount.E_100_WON <= amount)
         {
-            array_produce_commodities[4].produce_count = amount / GameDefine.CommoditiesGainAmount.E_100_WON;
+            array_produce_commodities[(int)GameEnum.E_COMMODITIES_TYPE.E_100_WON].produce_count = amount / GameDefine.CommoditiesGainAmount.E_100_WON;
             amount = amount % GameDefine.CommoditiesGainAmount.E_100_WON;
         }
 
         if (GameDefine.CommoditiesGainAmount.E_50_WON <= amount)
         {
-            array_produce_commodities[3].produce_count = amount / GameDefine.CommoditiesGainAmount.E_50_WON;
+            array_produce_commodities[(int)GameEnum.E_COMMODITIES_TYPE.E_50_WON].produce_count = amount / GameDefine.CommoditiesGainAmount.E_50_WON;
             amount = amount % GameDefine.CommoditiesGainAmount.E_50_WON;
         }
 
         if (GameDefine.CommoditiesGainAmount.E_10_WON <= amount)
         {
-            array_produce_commodities[2].produce_count = amount / GameDefine.CommoditiesGainAmount.E_10_WON;
+            array_produce_commodities[(int)GameEnum.E_COMMODITIES_TYPE.E_10_WON].produce_count = amount / GameDefine.CommoditiesGainAmount.E_10_WON;
             amount = amount % GameDefine.CommoditiesGainAmount.E_10_WON;
         }
 
         if (GameDefine.CommoditiesGainAmount.E_5_WON <= amount)
         {
-            array_produce_commodities[1].produce_count = amount / GameDefine.CommoditiesGainAmount.E_5_WON;
+            array_produce_commodities[(int)GameEnum.E_COMMODITIES_TYPE.E_5_WON].produce_count = amount / GameDefine.CommoditiesGainAmount.E_5_WON;
             amount = amount % GameDefine.CommoditiesGainAmount.E_5_WON;
         }
 
@@ -1006,7 +1006,7 @@ public class GameDataManager : Singleton<GameDataManager>
         // afterwards.
         if (amount > 0)
         {
-            array_produce_commodities[0].produce_count = amount;
+            array_produce_commodities[(int)GameEnum.E_COMMODITIES_TYPE.E_1_WON].produce_count = amount;
             amount = amount % GameDefine.CommoditiesGainAmount.E_1_WON;
         }
 	}

@@ -492,7 +492,7 @@ public class Land : MonoBehaviour
     private void CombineCommodities()
     {
         //땅 위에 상품의 수량 조회
-        for (int i = 0; i < 19; i++)
+        for (int i = 0; i < (int)E_COMMODITIES_TYPE.E_TOPAZ; i++)
         {
             // 증축에 필요한 상품의 개수
             byte combine_cnt = gamedataManager.GetCommoditiesInfo((E_COMMODITIES_TYPE)(i + 1)).demand_combine_count;

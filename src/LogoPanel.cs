@@ -26,9 +26,9 @@ public class LogoPanel : MonoBehaviour
         //==========
         //GameData
         {
-            // Restores the saved buy level for commodity types 0 to 20. Convert.ToByte throws on
+            // Restores the saved buy level for every commodity type. Convert.ToByte throws on
             // non-numeric text or values above 255.
-            for (int i = 0; i < 21; ++i)
+            for (int i = 0; i < (int)GameEnum.E_COMMODITIES_TYPE.E_MAX; ++i)
             {
                 GameStruct.CCommoditiesInfo info = gamedataManager.GetCommoditiesInfo((GameEnum.E_COMMODITIES_TYPE)i);
                 byte cur_buylevel = Convert.ToByte(PlayerPrefs.GetString(info.player_prefs, "0"));

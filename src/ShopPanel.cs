@@ -7,9 +7,10 @@ public class ShopPanel : MovePanel
     private ItemPanel item_panel_src = null;
     private Land land_src = null;
     /// <summary>
-    /// The length 13 is only the default; an array assigned in the Inspector replaces it.
+    /// One slot per shop content type is only the default; an array assigned in the Inspector
+    /// replaces it.
     /// </summary>
-    public GameObject[] array_shopcontent = new GameObject[13];
+    public GameObject[] array_shopcontent = new GameObject[(int)GameEnum.E_SHOP_CONTENT_TYPE.E_MAX];
     
     //===========================
     //virtual
