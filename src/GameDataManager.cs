@@ -311,14 +311,10 @@ public class GameDataManager : Singleton<GameDataManager>
     ///
 	public string GetRandomKey()
 	{
-		string val = string.Empty;
-        DateTime dt = DateTime.Now;
         // This takes the last five decimal digits of the current tick count and zero-pads them.
         // For example, 638000000012345 ticks gives "12345". Two calls within the same tick return
         // the same key.
-        val = string.Format("{0:D5}", dt.Ticks % 100000);
-		
-		return val;
+        return string.Format("{0:D5}", DateTime.Now.Ticks % 100000);
 	}
 
     /// 
@@ -395,8 +391,7 @@ public class GameDataManager : Singleton<GameDataManager>
     public int NewCommoditiesIndex()
     {
         // This is a post-increment: the first call returns 0, and the counter never resets.
-        int index = new_commodities_index++;
-        return index;
+        return new_commodities_index++;
     }
 
     /// 
@@ -595,8 +590,7 @@ public class GameDataManager : Singleton<GameDataManager>
     ///
     public void SetAppShareDateTimeTick()
     {
-        DateTime cur_datetime = System.DateTime.Now;
-        app_share_datetime_tick = cur_datetime.Ticks;
+        app_share_datetime_tick = DateTime.Now.Ticks;
     }
 
     /// 
@@ -767,12 +761,9 @@ public class GameDataManager : Singleton<GameDataManager>
 			return true;
 		}
 
-		DateTime cur_datetime = System.DateTime.Now;
-		long cur_datetime_tick = cur_datetime.Ticks;
-		
 		// DateTime.Now is local time. A clock change backwards gives a negative span, which keeps
 		// sharing blocked until the clock catches up.
-		TimeSpan ts = new TimeSpan(cur_datetime_tick - app_share_datetime_tick);
+		TimeSpan ts = new TimeSpan(DateTime.Now.Ticks - app_share_datetime_tick);
 		if(ts.TotalMinutes >= GameDefine.MoneyLandDefine.ENABLE_APP_SHARE_MESSAGE_MINUTE)
 		{
 			return true;

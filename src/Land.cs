@@ -80,7 +80,7 @@ public class Land : MonoBehaviour
         }
 
         // 현재 등록된 상품 객체들의 sibling index를 0으로 바꾸기
-        List<GameObject> list_commodities = hierarchy_commodities.Values.ToList<GameObject>();
+        List<GameObject> list_commodities = hierarchy_commodities.Values.ToList();
 
         for(int i= 0; i < list_commodities.Count; i++)
         {
