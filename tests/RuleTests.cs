@@ -5,7 +5,7 @@ using GameEnum;
 using UnityEngine;
 using Xunit;
 
-/// The rules that the jobs rest on.
+/// The rules that play rests on.
 public class RuleTests : GameTest
 {
     public RuleTests()

@@ -4,11 +4,11 @@ using GameEnum;
 using UnityEngine;
 using Xunit;
 
-/// One test per job of the game, each through the scene that the start builds.
-public class JobTests : GameTest
+/// One test per thing the game does, each through the scene that the start builds.
+public class PlayTests : GameTest
 {
     [Fact]
-    public void J1_StartFadesTheLogoThenPlaysWithSavedProgressAndTheBanner()
+    public void StartFadesTheLogoThenPlaysWithSavedProgressAndTheBanner()
     {
         Host.Reset();
         PlayerPrefs.SetString("ACCUMULATE_GAIN_AMOUNT", "456");
@@ -39,7 +39,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J2_CannonFiresTheProductionSplitIntoKindsEachInterval()
+    public void CannonFiresTheProductionSplitIntoKindsEachInterval()
     {
         Start(("PRODUCE_AMOUNT", "16"));
         Player.Wait(1.5f);
@@ -60,7 +60,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J3_FiveLyingCoinsGatherIntoTheNextKind()
+    public void FiveLyingCoinsGatherIntoTheNextKind()
     {
         // shots at about 2, 4 and 6 seconds of play
         Start(("PRODUCE_AMOUNT", "4"));
@@ -75,7 +75,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J4_TapOnTheLandCollectsTheGoodsThereAndATapOutsideIsIgnored()
+    public void TapOnTheLandCollectsTheGoodsThereAndATapOutsideIsIgnored()
     {
         Start();
         Player.Wait(3f);
@@ -94,7 +94,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J5_ScoreBoardArrowsCycleTitleAndValue()
+    public void ScoreBoardArrowsCycleTitleAndValue()
     {
         Start(("GAIN_AMOUNT", "7"), ("ACCUMULATE_GAIN_AMOUNT", "9"), ("PRODUCE_AMOUNT", "3"));
         Assert.Equal(StringDefine.ACCUMULATE_GAIN_AMOUNT, TextOf("ScoreTitle"));
@@ -113,7 +113,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J6_ShopBuysALevelAndSavesIt()
+    public void ShopBuysALevelAndSavesIt()
     {
         string level_key = LevelKey(E_COMMODITIES_TYPE.E_10_WON);
         Start(("GAIN_AMOUNT", "500"), (level_key, "9"));
@@ -149,7 +149,7 @@ public class JobTests : GameTest
 public class PotionAndMenuTests : GameTest
 {
     [Fact]
-    public void J7_RedPotionHalvesTheIntervalForAPeriod()
+    public void RedPotionHalvesTheIntervalForAPeriod()
     {
         Start();
         Player.Wait(6f);
@@ -174,7 +174,7 @@ public class PotionAndMenuTests : GameTest
     }
 
     [Fact]
-    public void J8_BluePotionAddsACannonThatFiresAtOnce()
+    public void BluePotionAddsACannonThatFiresAtOnce()
     {
         Start();
         Assert.Null(GameObject.Find("Cannon2"));
@@ -201,7 +201,7 @@ public class PotionAndMenuTests : GameTest
     }
 
     [Fact]
-    public void J9_TradeTwoBluePotionsForOneRed()
+    public void TradeTwoBluePotionsForOneRed()
     {
         Start(("RED_POTION", "1"));
         Player.Click("ItemButton");
@@ -219,7 +219,7 @@ public class PotionAndMenuTests : GameTest
     }
 
     [Fact]
-    public void J10_WatchingAVideoGivesAPotion()
+    public void WatchingAVideoGivesAPotion()
     {
         Start();
         Player.Click("MenuButton");
@@ -236,7 +236,7 @@ public class PotionAndMenuTests : GameTest
     }
 
     [Fact]
-    public void J11_ShareSendsAKeyAndWaitsForThePeriod()
+    public void ShareSendsAKeyAndWaitsForThePeriod()
     {
         Start();
         Player.Click("MenuButton");
@@ -256,7 +256,7 @@ public class PotionAndMenuTests : GameTest
     }
 
     [Fact]
-    public void J12_TheSavedShareKeyGivesAPotionOnce()
+    public void TheSavedShareKeyGivesAPotionOnce()
     {
         Start(("APP_SHARE_KEY", "12345"));
         Player.Click("MenuButton");
@@ -275,7 +275,7 @@ public class PotionAndMenuTests : GameTest
     }
 
     [Fact]
-    public void J13_LinksOpenGooglePlayAndTheHomePage()
+    public void LinksOpenGooglePlayAndTheHomePage()
     {
         Start();
         Player.Click("MenuButton");
@@ -290,7 +290,7 @@ public class PotionAndMenuTests : GameTest
 public class ScreenTests : GameTest
 {
     [Fact]
-    public void J14_SlidePanelsOpenOneAtATimeAndAMessageBoxKeepsOneOpen()
+    public void SlidePanelsOpenOneAtATimeAndAMessageBoxKeepsOneOpen()
     {
         Start();
         Player.Click("ShopButton");
@@ -314,7 +314,7 @@ public class ScreenTests : GameTest
     }
 
     [Fact]
-    public void J15_SoundButtonTurnsSoundOffAndOn()
+    public void SoundButtonTurnsSoundOffAndOn()
     {
         Start();
         Player.Click("Sound");
@@ -335,7 +335,7 @@ public class ScreenTests : GameTest
     }
 
     [Fact]
-    public void J16_TipsChangeInTurnEveryPeriod()
+    public void TipsChangeInTurnEveryPeriod()
     {
         Start();
         string first = TextOf("Tip");
@@ -348,7 +348,7 @@ public class ScreenTests : GameTest
     }
 
     [Fact]
-    public void J17_BackKeyAsksToQuitAndOkQuitsSavingTheMoney()
+    public void BackKeyAsksToQuitAndOkQuitsSavingTheMoney()
     {
         Start();
         Player.Wait(3f);
